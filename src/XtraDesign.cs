@@ -10,9 +10,7 @@ using System.IO;
 using PELBETOR;
 using PELBETOR.Common;
 using PELBETOR.Entity;
-using PELBETOR.Entity.Account;
 using PELBETOR.Entity.Enum;
-using Janus.Windows.UI.CommandBars;
 using Janus.Windows.GridEX;
 using System.Diagnostics;
 using System.Data;
@@ -29,7 +27,7 @@ namespace XtraRPT
 		private static string DienGiai;
 		private static string TaiKhoan;
 		private static object Module;
-		private class SaveCommandHandler : DevExpress.XtraReports.UserDesigner.ICommandHandler
+		internal class SaveCommandHandler : DevExpress.XtraReports.UserDesigner.ICommandHandler
 		{
 			XRDesignPanel panel;
 			string Reports;
@@ -114,7 +112,7 @@ namespace XtraRPT
 
 			}
 
-			private string moduleNK(object pModule)
+			internal static string moduleNK(object pModule)
 			{
 				string strRS = "";
 				try
@@ -214,6 +212,7 @@ namespace XtraRPT
 					TypeOfmodule = default(PELBETOR.Common.Module);
 				}
 				XtraDesignV2.LuuFILE(Reports, DienGiai, TypeOfmodule, TaiKhoan, panel.Report);
+				panel.ReportState = ReportState.Saved;
 			}
 		}
 		private static DevExpress.XtraReports.UI.XtraReport XtraReportDefaut01 = null;
@@ -289,7 +288,7 @@ namespace XtraRPT
 
 		}
 
-		private static string GetTenMay(object pModule)
+		internal static string GetTenMay(object pModule)
 		{
 			try
 			{

@@ -30,22 +30,22 @@ namespace XtraRPT.Forms
                 if (textBox1.Text == "PASSWORD_PLACEHOLDER")
                 {
                     bXacNhan = true;
-                    this.Dispose(true);
                     this.Close();
+                    this.Dispose(true);
                 }
                 else
                 {
                     XMsgBox.Warn("Sai mật khẩu.");
                     bXacNhan = false;
-                    this.Dispose(true);
                     this.Close();
+                    this.Dispose(true);
                 }
             }
             else if (e.KeyCode == Keys.Escape)
             {
                 bXacNhan = false;
-                this.Dispose(true);
                 this.Close();
+                this.Dispose(true);
             }
         }
     }
