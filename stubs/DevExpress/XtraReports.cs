@@ -106,7 +106,7 @@ namespace DevExpress.XtraReports.UI
             XtraReport report = new XtraReport();
             foreach (XElement e in root.Elements("Parameter"))
             {
-                Type type = Type.GetType((string)e.Attribute("Type")) ?? typeof(string);
+                Type type = Type.GetType((string)e.Attribute("Type") ?? "System.String") ?? typeof(string);
                 string value = (string)e.Attribute("Value");
                 report.Parameters.Add(new Parameter
                 {
