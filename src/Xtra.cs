@@ -149,7 +149,7 @@ namespace XtraRPT
             try
             {
                 xtrpt = XtraDesignV2.GetReports(pReports);
-                if (xtrpt.IsNull()) xtrpt = new XtraReport();
+                if (xtrpt.IsNull()) return null;
 
                 for (int i = 0; i < xtrpt.Parameters.Count ; i++)
                 {
@@ -192,7 +192,7 @@ namespace XtraRPT
             try
             {
                 xtrpt = XtraDesignV2.GetReports(pReports);
-                if (xtrpt.IsNull()) xtrpt = new XtraReport();
+                if (xtrpt.IsNull()) return null;
 
                 for (int i = 0; i < xtrpt.Parameters.Count ; i++)
                 {
@@ -384,6 +384,7 @@ namespace XtraRPT
             {
                 Print(pReports, pModule, frm.sPrinter, frm.iTrangIn);
             }
+            frm.Dispose();
         }
 
         public static void PrintDia(XtraReport objXtraReportDefault)
@@ -394,6 +395,7 @@ namespace XtraRPT
             {
                 Print(objXtraReportDefault, frm.sPrinter, frm.iTrangIn);
             }
+            frm.Dispose();
         }
 
         #endregion"  Cách in có chọn máy in"
@@ -447,6 +449,7 @@ namespace XtraRPT
                     frm.WindowState = FormWindowState.Maximized;
                     frm.ShowDialog(ctrlFrm);
                     frm.Activate();
+                    frm.Dispose();
                 }
             }
             else
@@ -456,6 +459,7 @@ namespace XtraRPT
                 frm.WindowState = FormWindowState.Maximized;
                 frm.ShowDialog(ctrlFrm);
                 frm.Activate();
+                frm.Dispose();
             }
         }
 
@@ -635,6 +639,7 @@ namespace XtraRPT
             {
                 PrintWithDefault(pReports, pDienGiai, pTaiKhoan, pModule, objXtraReportDefault, frm.iTrangIn, frm.sPrinter, parentControl);
             }
+            frm.Dispose();
         }
 
         public static void PrintDiaWithDefault(string pReports, string pDienGiai, string pTaiKhoan, PELBETOR.Common.Module pModule,
@@ -704,8 +709,8 @@ namespace XtraRPT
                         objXtraReport.Parameters.Add(parameter);
                     }
                 }
-                objXtraReport.DataSource = ds;
             }
+            objXtraReport.DataSource = pdsSource;
         }
 
     }

@@ -282,7 +282,7 @@ namespace XtraRPT
 		{
 			XRDesignPanel panel = (XRDesignPanel)sender;
 
-			mdiController.AddCommandHandler(
+			panel.AddCommandHandler(
 				new XtraDesign.SaveCommandHandler(panel, Reports, DienGiai, Module, TaiKhoan));
 
 
@@ -314,6 +314,7 @@ namespace XtraRPT
 		{
 			Forms.FrmFieldList pfrm = new Forms.FrmFieldList(htFieldList);
 			pfrm.ShowDialog();
+			pfrm.Dispose();
 
 		}
 		private static void barStaticItem17_ItemClick(object sender, ItemClickEventArgs e)
@@ -514,6 +515,7 @@ namespace XtraRPT
 			{
 				mdiController.ActiveDesignPanel.CloseReport();
 			}
+			designForm.Dispose();
 		}
 		public static void XRptDesign(string pReports, string pDienGiai, object pModule, string pTaiKhoan, Hashtable htPara, DataSet dsSource, Hashtable pHtFieldList, XtraReport pXtraDefault01, string pTextLoadDefault01)
 		{
@@ -686,6 +688,7 @@ namespace XtraRPT
 			{
 				mdiController.ActiveDesignPanel.CloseReport();
 			}
+			designForm.Dispose();
 		}
 		public static void XRptDesign(string pReports, string pDienGiai, object pModule, string pTaiKhoan, Hashtable htPara, DataSet dsSource, Hashtable pHtFieldList, XtraReport pXtraDefault01, string pTextLoadDefault01, XtraReport pXtraDefault02, string pTextLoadDefault02)
 		{
@@ -859,6 +862,7 @@ namespace XtraRPT
 			{
 				mdiController.ActiveDesignPanel.CloseReport();
 			}
+			designForm.Dispose();
 		}
 		public static void XRptDesign(string pReports, string pDienGiai, object pModule, string pTaiKhoan, Hashtable htPara, DataSet dsSource, Hashtable pHtFieldList, XtraReport pXtraDefault01, string pTextLoadDefault01, XtraReport pXtraDefault02, string pTextLoadDefault02, XtraReport pXtraDefault03, string pTextLoadDefault03)
 		{
@@ -1034,6 +1038,7 @@ namespace XtraRPT
 			{
 				mdiController.ActiveDesignPanel.CloseReport();
 			}
+			designForm.Dispose();
 		}
 
 

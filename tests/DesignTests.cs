@@ -158,13 +158,17 @@ namespace XtraRPT.Tests
         }
 
         [Fact]
-        public void DefaultButton_OpensTheDefault_AndSaveStoresItUnderTheReportName()
+        public void DefaultButton_OpensTheDefaultInATab_AndSaveStoresTheActiveTabUnderTheReportName()
         {
             string opened = null;
             When("XRDesignForm", f =>
             {
                 Click(f, "Mẫu A");
                 opened = LayoutBox(f).Text;
+                Click(f, "Save");
+                Xtra.Print("mo_mau", Module);
+                Find<TabControl>(f, "Tabs").SelectedIndex = 0;
+                LayoutBox(f).Text = LayoutText(Layout("Sửa [Ten]"));
                 Click(f, "Save");
                 f.Close();
             });
@@ -173,7 +177,7 @@ namespace XtraRPT.Tests
             Xtra.Print("mo_mau", Module);
 
             Assert.Contains("Mẫu [Ten]", opened);
-            Assert.Equal(new[] { "Mẫu An", "Mẫu Bình" }, Paper(DefaultPrinter));
+            Assert.Equal(new[] { "Mẫu An", "Mẫu Bình", "Sửa An", "Sửa Bình" }, Paper(DefaultPrinter));
         }
     }
 }

@@ -89,8 +89,10 @@ namespace XtraRPT.Tests
         }
 
         [Fact]
-        public void PrintPreviewWithDefault_DesignOffersTheDefault_AndTheDialogFormIsModalOverTheCallersWindow()
+        public void PrintPreviewWithDefault_WarnsWithoutALayout_DesignOffersTheDefault_AndTheDialogFormIsModalOverTheCallersWindow()
         {
+            string warning = null;
+            When("MessageBox", box => { warning = MessageText(box); Click(box, "OK"); });
             Xtra.PrintPreviewWithDefault("xem_mau", "Xem mẫu", Module, "admin", caller, Layout("Mẫu [Ten]"));
             FrmPrintPreview preview = Preview();
             string[] toolbar = null;
@@ -106,6 +108,7 @@ namespace XtraRPT.Tests
             When("FrmPrintPreview", f => { owner = f.Owner; modal = f.Modal; lines = Viewer(f).Lines; f.Close(); });
             Xtra.PrintPreviewDialogWithDefault("xem_hop_thoai", "Hộp thoại", Module, "thungan", caller, Layout("Mẫu"));
 
+            Assert.Equal("Chưa thiết kế trang in.", warning);
             Assert.IsType<FrmPrintPreviewWithDefault>(preview);
             Assert.Contains("Trang in mặc định", toolbar);
             Assert.Equal(new[] { "Mẫu An", "Mẫu Bình" }, designed);

@@ -18,8 +18,12 @@ namespace XtraRPT.Tests
 
             Xtra.Print("in_luu_san", Module);
             Xtra.Print(Layout("Trang riêng"));
+            string warning = null;
+            When("MessageBox", box => { warning = MessageText(box); Click(box, "OK"); });
+            Xtra.Print("in_chua_thiet_ke", Module);
 
             Assert.Equal(new[] { "Nguyễn Văn A An 42", "Nguyễn Văn A Bình 42", "Trang riêng" }, Paper(DefaultPrinter));
+            Assert.Equal("Chưa thiết kế trang in.", warning);
         }
 
         [Fact]
@@ -31,8 +35,12 @@ namespace XtraRPT.Tests
             Store("in_ma_vach", layout);
 
             Xtra.Print("in_ma_vach", Module, "BN0001");
+            string warning = null;
+            When("MessageBox", box => { warning = MessageText(box); Click(box, "OK"); });
+            Xtra.Print("ma_vach_chua_thiet_ke", Module, "BN0002");
 
             Assert.Equal(new[] { "An BN0001 K", "Bình BN0001 K" }, Paper(DefaultPrinter));
+            Assert.Equal("Chưa thiết kế trang in.", warning);
         }
 
         [Fact]

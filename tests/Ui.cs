@@ -165,11 +165,11 @@ namespace XtraRPT.Tests
         }
 
         /// <summary>
-        /// The layout text box of the designer.
+        /// The layout text box of the designer's active tab.
         /// </summary>
         protected static TextBox LayoutBox(Form designer)
         {
-            return All(designer).OfType<XRDesignPanel>().Single().Controls.OfType<TextBox>().Single();
+            return ((XRDesignForm)designer).DesignMdiController.ActiveDesignPanel.Controls.OfType<TextBox>().Single();
         }
 
         /// <summary>

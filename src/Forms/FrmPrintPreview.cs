@@ -41,7 +41,7 @@ namespace XtraRPT.Forms
 
         private void btnIn_Click(object sender, EventArgs e)
         {
-            ClsXtraReport.PrintDiaCustom((XtraReport)docViewer.DocumentSource, this);
+            if (docViewer.DocumentSource != null) ClsXtraReport.PrintDiaCustom((XtraReport)docViewer.DocumentSource, this);
         }
 
         private void btnThietKe_Click(object sender, EventArgs e)

@@ -1,5 +1,6 @@
-// Stand-in for the commercial DevExpress report designer: the design panel shows the report's
-// layout XML in a text box, and Save, Save As and closing go as commands to the handlers.
+// Stand-in for the commercial DevExpress report designer: each opened report gets a tab whose design
+// panel shows its layout XML in a text box; Save, Save As and closing go as commands to the handlers
+// of that panel.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +30,7 @@ namespace DevExpress.XtraReports.UserDesigner
     public class XRDesignPanel : Panel
     {
         private readonly TextBox layout = new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill };
+        internal readonly List<ICommandHandler> handlers = new List<ICommandHandler>();
         private bool loading;
 
         public XRDesignPanel()
@@ -39,6 +41,11 @@ namespace DevExpress.XtraReports.UserDesigner
 
         public XtraReport Report { get; private set; }
         public ReportState ReportState { get; set; }
+
+        public void AddCommandHandler(ICommandHandler handler)
+        {
+            handlers.Insert(0, handler);
+        }
 
         internal void Open(XtraReport report)
         {
@@ -76,14 +83,13 @@ namespace DevExpress.XtraReports.UserDesigner
 
     public class XRDesignMdiController
     {
-        private readonly List<ICommandHandler> handlers = new List<ICommandHandler>();
-        private readonly XRDesignPanel panel;
+        private readonly TabControl tabs;
         private readonly ToolStripItem save;
         private readonly ToolStripItem saveAs;
 
-        internal XRDesignMdiController(XRDesignPanel panel, ToolStripItem save, ToolStripItem saveAs)
+        internal XRDesignMdiController(TabControl tabs, ToolStripItem save, ToolStripItem saveAs)
         {
-            this.panel = panel;
+            this.tabs = tabs;
             this.save = save;
             this.saveAs = saveAs;
         }
@@ -92,12 +98,11 @@ namespace DevExpress.XtraReports.UserDesigner
 
         public XRDesignPanel ActiveDesignPanel
         {
-            get { return panel.Report == null ? null : panel; }
-        }
-
-        public void AddCommandHandler(ICommandHandler handler)
-        {
-            handlers.Insert(0, handler);
+            get
+            {
+                XRDesignPanel panel = tabs.SelectedTab == null ? null : (XRDesignPanel)tabs.SelectedTab.Controls[0];
+                return panel == null || panel.Report == null ? null : panel;
+            }
         }
 
         public void SetCommandVisibility(ReportCommand command, CommandVisibility visibility)
@@ -108,6 +113,11 @@ namespace DevExpress.XtraReports.UserDesigner
 
         public void OpenReport(XtraReport report)
         {
+            XRDesignPanel panel = new XRDesignPanel { Dock = DockStyle.Fill };
+            TabPage page = new TabPage("Report " + (tabs.TabCount + 1));
+            page.Controls.Add(panel);
+            tabs.TabPages.Add(page);
+            tabs.SelectedTab = page;
             panel.Open(report);
             DesignPanelLoaded?.Invoke(panel, new DesignerLoadedEventArgs());
         }
@@ -123,13 +133,15 @@ namespace DevExpress.XtraReports.UserDesigner
 
         internal void Execute(ReportCommand command)
         {
-            foreach (ICommandHandler handler in handlers.ToArray())
+            XRDesignPanel panel = ActiveDesignPanel;
+            if (panel == null) return;
+            foreach (ICommandHandler handler in panel.handlers.ToArray())
             {
                 bool useNextHandler = true;
                 if (handler.CanHandleCommand(command, ref useNextHandler)) handler.HandleCommand(command, new object[0]);
                 if (!useNextHandler) return;
             }
-            if (command != ReportCommand.SaveFileAs || panel.Report == null) return;
+            if (command != ReportCommand.SaveFileAs) return;
             using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Report (*.repx)|*.repx" })
             {
                 if (dialog.ShowDialog() != DialogResult.OK) return;
@@ -141,18 +153,18 @@ namespace DevExpress.XtraReports.UserDesigner
     public class XRDesignForm : Form
     {
         private readonly ToolStrip toolbar = new ToolStrip { Name = "Toolbar" };
-        private readonly XRDesignPanel panel = new XRDesignPanel { Dock = DockStyle.Fill };
+        private readonly TabControl tabs = new TabControl { Name = "Tabs", Dock = DockStyle.Fill };
 
         public XRDesignForm()
         {
             ToolStripButton save = new ToolStripButton("Save");
             ToolStripButton saveAs = new ToolStripButton("Save As");
-            DesignMdiController = new XRDesignMdiController(panel, save, saveAs);
+            DesignMdiController = new XRDesignMdiController(tabs, save, saveAs);
             save.Click += (s, e) => DesignMdiController.Execute(ReportCommand.SaveFile);
             saveAs.Click += (s, e) => DesignMdiController.Execute(ReportCommand.SaveFileAs);
             toolbar.Items.AddRange(new ToolStripItem[] { save, saveAs });
             DesignBarManager.Bars["Toolbar"] = new Bar(toolbar);
-            Controls.Add(panel);
+            Controls.Add(tabs);
             Controls.Add(toolbar);
         }
 
@@ -161,7 +173,11 @@ namespace DevExpress.XtraReports.UserDesigner
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            DesignMdiController.Execute(ReportCommand.Closing);
+            foreach (TabPage page in tabs.TabPages)
+            {
+                tabs.SelectedTab = page;
+                DesignMdiController.Execute(ReportCommand.Closing);
+            }
             base.OnFormClosing(e);
         }
     }

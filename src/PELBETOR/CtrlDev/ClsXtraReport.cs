@@ -17,6 +17,7 @@ namespace PELBETOR.CtrlDev
             {
                 Xtra.Print(pReport, frm.sPrinter, frm.iTrangIn);
             }
+            frm.Dispose();
         }
     }
 }
