@@ -215,9 +215,9 @@ namespace XtraRPT
 				panel.ReportState = ReportState.Saved;
 			}
 		}
-		private static DevExpress.XtraReports.UI.XtraReport XtraReportDefaut01 = null;
-		private static DevExpress.XtraReports.UI.XtraReport XtraReportDefaut02 = null;
-		private static DevExpress.XtraReports.UI.XtraReport XtraReportDefaut03 = null;
+		private static DevExpress.XtraReports.UI.XtraReport XtraReportDefault01 = null;
+		private static DevExpress.XtraReports.UI.XtraReport XtraReportDefault02 = null;
+		private static DevExpress.XtraReports.UI.XtraReport XtraReportDefault03 = null;
 		private static Hashtable htFieldList;
 		#endregion
 
@@ -310,14 +310,14 @@ namespace XtraRPT
 
 
 
-		private static void barStaticItem2_ItemClick(object sender, ItemClickEventArgs e)
+		private static void fieldBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			Forms.FrmFieldList pfrm = new Forms.FrmFieldList(htFieldList);
 			pfrm.ShowDialog();
 			pfrm.Dispose();
 
 		}
-		private static void barStaticItem17_ItemClick(object sender, ItemClickEventArgs e)
+		private static void importBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
 		{
 			Forms.FrmOpenRpt frmOR = new Forms.FrmOpenRpt();
 			frmOR.ShowDialog();
@@ -326,25 +326,22 @@ namespace XtraRPT
 				mdiController.OpenReport();
 		}
 
-		private static void XtraReportDefaut01_ItemClick(object sender, ItemClickEventArgs e)
+		private static void XtraReportDefault01_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			Forms.FrmOpenRpt frmOR = new Forms.FrmOpenRpt();
-			if (XtraReportDefaut01 == null) XtraReportDefaut01 = new DevExpress.XtraReports.UI.XtraReport();
-			mdiController.OpenReport(XtraReportDefaut01);
+			if (XtraReportDefault01 == null) XtraReportDefault01 = new DevExpress.XtraReports.UI.XtraReport();
+			mdiController.OpenReport(XtraReportDefault01);
 
 		}
-		private static void XtraReportDefaut02_ItemClick(object sender, ItemClickEventArgs e)
+		private static void XtraReportDefault02_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			Forms.FrmOpenRpt frmOR = new Forms.FrmOpenRpt();
-			if (XtraReportDefaut02 == null) XtraReportDefaut02 = new DevExpress.XtraReports.UI.XtraReport();
-			mdiController.OpenReport(XtraReportDefaut02);
+			if (XtraReportDefault02 == null) XtraReportDefault02 = new DevExpress.XtraReports.UI.XtraReport();
+			mdiController.OpenReport(XtraReportDefault02);
 
 		}
-		private static void XtraReportDefaut03_ItemClick(object sender, ItemClickEventArgs e)
+		private static void XtraReportDefault03_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			Forms.FrmOpenRpt frmOR = new Forms.FrmOpenRpt();
-			if (XtraReportDefaut03 == null) XtraReportDefaut03 = new DevExpress.XtraReports.UI.XtraReport();
-			mdiController.OpenReport(XtraReportDefaut03);
+			if (XtraReportDefault03 == null) XtraReportDefault03 = new DevExpress.XtraReports.UI.XtraReport();
+			mdiController.OpenReport(XtraReportDefault03);
 
 		}
 
@@ -367,7 +364,7 @@ namespace XtraRPT
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(fieldBarButtonItem);
 			fieldBarButtonItem.Enabled = true;
 
-			fieldBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(barStaticItem2_ItemClick);
+			fieldBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(fieldBarButtonItem_ItemClick);
 			#endregion
 			#region barsubitem login to others
 			BarButtonItem importBarButtonItem = new BarButtonItem();
@@ -378,9 +375,9 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(importBarButtonItem);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(importBarButtonItem);
 			importBarButtonItem.Enabled = true;
-			importBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(barStaticItem17_ItemClick);
+			importBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(importBarButtonItem_ItemClick);
 			#endregion
-			#region  barsubitem others defaut01
+			#region  barsubitem others default01
 
 			BarButtonItem othersBarButtonItem01 = new BarButtonItem();
 			othersBarButtonItem01.Caption = "Default";
@@ -390,10 +387,10 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem01);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem01);
 
-			((BarItem)othersBarButtonItem01).Enabled = true;
-			((BarItem)othersBarButtonItem01).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut01_ItemClick);
+			othersBarButtonItem01.Enabled = true;
+			othersBarButtonItem01.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault01_ItemClick);
 			#endregion
-			#region  barsubitem others defaut02
+			#region  barsubitem others default02
 
 			BarButtonItem othersBarButtonItem02 = new BarButtonItem();
 			othersBarButtonItem02.Caption = "Default";
@@ -403,10 +400,10 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem02);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem02);
 
-			((BarItem)othersBarButtonItem02).Enabled = true;
-			((BarItem)othersBarButtonItem02).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut02_ItemClick);
+			othersBarButtonItem02.Enabled = true;
+			othersBarButtonItem02.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault02_ItemClick);
 			#endregion
-			#region  barsubitem others defaut03
+			#region  barsubitem others default03
 
 			BarButtonItem othersBarButtonItem03 = new BarButtonItem();
 			othersBarButtonItem03.Caption = "Default";
@@ -416,12 +413,12 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem03);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem03);
 
-			((BarItem)othersBarButtonItem03).Enabled = true;
-			((BarItem)othersBarButtonItem03).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut03_ItemClick);
+			othersBarButtonItem03.Enabled = true;
+			othersBarButtonItem03.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault03_ItemClick);
 			#endregion
-			((BarItem)othersBarButtonItem01).Visibility = BarItemVisibility.Never;
-			((BarItem)othersBarButtonItem02).Visibility = BarItemVisibility.Never;
-			((BarItem)othersBarButtonItem03).Visibility = BarItemVisibility.Never;
+			othersBarButtonItem01.Visibility = BarItemVisibility.Never;
+			othersBarButtonItem02.Visibility = BarItemVisibility.Never;
+			othersBarButtonItem03.Visibility = BarItemVisibility.Never;
 
 			mdiController = designForm.DesignMdiController;
 
@@ -429,20 +426,12 @@ namespace XtraRPT
 					new DesignerLoadedEventHandler(mdiController_DesignPanelLoaded);
 
 
-			DevExpress.XtraReports.UI.XtraReport progRep = new DevExpress.XtraReports.UI.XtraReport();
-
-			progRep = PELBETOR.CtrlDev.ClsXtraRPT.XtraDesignV2.GetReports(pReports);
+			DevExpress.XtraReports.UI.XtraReport progRep = XtraDesignV2.GetReports(pReports);
 
 			if (progRep.IsNull()) progRep = new DevExpress.XtraReports.UI.XtraReport();
 
 			if (progRep != null)
 			{
-				String path = AppDomain.CurrentDomain.BaseDirectory + Reports + ".repx";
-
-
-
-
-
 				if (htPara != null && htPara.Count > 0)
 				{
 					foreach (DictionaryEntry i in htPara)
@@ -536,7 +525,7 @@ namespace XtraRPT
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(fieldBarButtonItem);
 			fieldBarButtonItem.Enabled = true;
 
-			fieldBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(barStaticItem2_ItemClick);
+			fieldBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(fieldBarButtonItem_ItemClick);
 			#endregion
 			#region barsubitem login to others
 			BarButtonItem importBarButtonItem = new BarButtonItem();
@@ -547,9 +536,9 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(importBarButtonItem);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(importBarButtonItem);
 			importBarButtonItem.Enabled = true;
-			importBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(barStaticItem17_ItemClick);
+			importBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(importBarButtonItem_ItemClick);
 			#endregion
-			#region  barsubitem others defaut01
+			#region  barsubitem others default01
 
 			BarButtonItem othersBarButtonItem01 = new BarButtonItem();
 			othersBarButtonItem01.Caption = "Default";
@@ -560,10 +549,10 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem01);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem01);
 
-			((BarItem)othersBarButtonItem01).Enabled = true;
-			((BarItem)othersBarButtonItem01).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut01_ItemClick);
+			othersBarButtonItem01.Enabled = true;
+			othersBarButtonItem01.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault01_ItemClick);
 			#endregion
-			#region  barsubitem others defaut02
+			#region  barsubitem others default02
 
 			BarButtonItem othersBarButtonItem02 = new BarButtonItem();
 			othersBarButtonItem02.Caption = "Default";
@@ -573,10 +562,10 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem02);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem02);
 
-			((BarItem)othersBarButtonItem02).Enabled = true;
-			((BarItem)othersBarButtonItem02).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut02_ItemClick);
+			othersBarButtonItem02.Enabled = true;
+			othersBarButtonItem02.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault02_ItemClick);
 			#endregion
-			#region  barsubitem others defaut03
+			#region  barsubitem others default03
 
 			BarButtonItem othersBarButtonItem03 = new BarButtonItem();
 			othersBarButtonItem03.Caption = "Default";
@@ -586,13 +575,13 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem03);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem03);
 
-			((BarItem)othersBarButtonItem03).Enabled = true;
-			((BarItem)othersBarButtonItem03).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut03_ItemClick);
+			othersBarButtonItem03.Enabled = true;
+			othersBarButtonItem03.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault03_ItemClick);
 			#endregion
-			((BarItem)othersBarButtonItem01).Visibility = BarItemVisibility.Always;
-			XtraReportDefaut01 = pXtraDefault01;
-			((BarItem)othersBarButtonItem02).Visibility = BarItemVisibility.Never;
-			((BarItem)othersBarButtonItem03).Visibility = BarItemVisibility.Never;
+			othersBarButtonItem01.Visibility = BarItemVisibility.Always;
+			XtraReportDefault01 = pXtraDefault01;
+			othersBarButtonItem02.Visibility = BarItemVisibility.Never;
+			othersBarButtonItem03.Visibility = BarItemVisibility.Never;
 
 			mdiController = designForm.DesignMdiController;
 
@@ -600,19 +589,11 @@ namespace XtraRPT
 					new DesignerLoadedEventHandler(mdiController_DesignPanelLoaded);
 
 
-			DevExpress.XtraReports.UI.XtraReport progRep = new DevExpress.XtraReports.UI.XtraReport();
-
-			progRep = XtraDesignV2.GetReports(pReports);
+			DevExpress.XtraReports.UI.XtraReport progRep = XtraDesignV2.GetReports(pReports);
 			if (progRep.IsNull()) progRep = new DevExpress.XtraReports.UI.XtraReport();
 
 			if (progRep != null)
 			{
-				String path = AppDomain.CurrentDomain.BaseDirectory + Reports + ".repx";
-
-
-
-
-
 				if (htPara != null && htPara.Count > 0)
 				{
 					foreach (DictionaryEntry i in htPara)
@@ -709,7 +690,7 @@ namespace XtraRPT
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(fieldBarButtonItem);
 			fieldBarButtonItem.Enabled = true;
 
-			fieldBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(barStaticItem2_ItemClick);
+			fieldBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(fieldBarButtonItem_ItemClick);
 			#endregion
 			#region barsubitem login to others
 			BarButtonItem importBarButtonItem = new BarButtonItem();
@@ -720,9 +701,9 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(importBarButtonItem);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(importBarButtonItem);
 			importBarButtonItem.Enabled = true;
-			importBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(barStaticItem17_ItemClick);
+			importBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(importBarButtonItem_ItemClick);
 			#endregion
-			#region  barsubitem others defaut01
+			#region  barsubitem others default01
 
 			BarButtonItem othersBarButtonItem01 = new BarButtonItem();
 			othersBarButtonItem01.Caption = "Default";
@@ -733,10 +714,10 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem01);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem01);
 
-			((BarItem)othersBarButtonItem01).Enabled = true;
-			((BarItem)othersBarButtonItem01).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut01_ItemClick);
+			othersBarButtonItem01.Enabled = true;
+			othersBarButtonItem01.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault01_ItemClick);
 			#endregion
-			#region  barsubitem others defaut02
+			#region  barsubitem others default02
 
 			BarButtonItem othersBarButtonItem02 = new BarButtonItem();
 			othersBarButtonItem02.Caption = "Default";
@@ -747,10 +728,10 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem02);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem02);
 
-			((BarItem)othersBarButtonItem02).Enabled = true;
-			((BarItem)othersBarButtonItem02).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut02_ItemClick);
+			othersBarButtonItem02.Enabled = true;
+			othersBarButtonItem02.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault02_ItemClick);
 			#endregion
-			#region  barsubitem others defaut03
+			#region  barsubitem others default03
 
 			BarButtonItem othersBarButtonItem03 = new BarButtonItem();
 			othersBarButtonItem03.Caption = "Default";
@@ -760,14 +741,14 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem03);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem03);
 
-			((BarItem)othersBarButtonItem03).Enabled = true;
-			((BarItem)othersBarButtonItem03).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut03_ItemClick);
+			othersBarButtonItem03.Enabled = true;
+			othersBarButtonItem03.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault03_ItemClick);
 			#endregion
-			((BarItem)othersBarButtonItem01).Visibility = BarItemVisibility.Always;
-			XtraReportDefaut01 = pXtraDefault01;
-			((BarItem)othersBarButtonItem02).Visibility = BarItemVisibility.Always;
-			XtraReportDefaut02 = pXtraDefault02;
-			((BarItem)othersBarButtonItem03).Visibility = BarItemVisibility.Never;
+			othersBarButtonItem01.Visibility = BarItemVisibility.Always;
+			XtraReportDefault01 = pXtraDefault01;
+			othersBarButtonItem02.Visibility = BarItemVisibility.Always;
+			XtraReportDefault02 = pXtraDefault02;
+			othersBarButtonItem03.Visibility = BarItemVisibility.Never;
 
 			mdiController = designForm.DesignMdiController;
 
@@ -775,19 +756,11 @@ namespace XtraRPT
 					new DesignerLoadedEventHandler(mdiController_DesignPanelLoaded);
 
 
-			DevExpress.XtraReports.UI.XtraReport progRep = new DevExpress.XtraReports.UI.XtraReport();
-
-			progRep = PELBETOR.CtrlDev.ClsXtraRPT.XtraDesignV2.GetReports(pReports);
+			DevExpress.XtraReports.UI.XtraReport progRep = XtraDesignV2.GetReports(pReports);
 			if (progRep.IsNull()) progRep = new DevExpress.XtraReports.UI.XtraReport();
 
 			if (progRep != null)
 			{
-				String path = AppDomain.CurrentDomain.BaseDirectory + Reports + ".repx";
-
-
-
-
-
 				if (htPara != null && htPara.Count > 0)
 				{
 					foreach (DictionaryEntry i in htPara)
@@ -883,7 +856,7 @@ namespace XtraRPT
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(fieldBarButtonItem);
 			fieldBarButtonItem.Enabled = true;
 
-			fieldBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(barStaticItem2_ItemClick);
+			fieldBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(fieldBarButtonItem_ItemClick);
 			#endregion
 			#region barsubitem login to others
 			BarButtonItem importBarButtonItem = new BarButtonItem();
@@ -894,9 +867,9 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(importBarButtonItem);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(importBarButtonItem);
 			importBarButtonItem.Enabled = true;
-			importBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(barStaticItem17_ItemClick);
+			importBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(importBarButtonItem_ItemClick);
 			#endregion
-			#region  barsubitem others defaut01
+			#region  barsubitem others default01
 
 			BarButtonItem othersBarButtonItem01 = new BarButtonItem();
 			othersBarButtonItem01.Caption = "Default";
@@ -907,10 +880,10 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem01);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem01);
 
-			((BarItem)othersBarButtonItem01).Enabled = true;
-			((BarItem)othersBarButtonItem01).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut01_ItemClick);
+			othersBarButtonItem01.Enabled = true;
+			othersBarButtonItem01.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault01_ItemClick);
 			#endregion
-			#region  barsubitem others defaut02
+			#region  barsubitem others default02
 
 			BarButtonItem othersBarButtonItem02 = new BarButtonItem();
 			othersBarButtonItem02.Caption = "Default";
@@ -921,10 +894,10 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem02);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem02);
 
-			((BarItem)othersBarButtonItem02).Enabled = true;
-			((BarItem)othersBarButtonItem02).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut02_ItemClick);
+			othersBarButtonItem02.Enabled = true;
+			othersBarButtonItem02.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault02_ItemClick);
 			#endregion
-			#region  barsubitem others defaut03
+			#region  barsubitem others default03
 
 			BarButtonItem othersBarButtonItem03 = new BarButtonItem();
 			othersBarButtonItem03.Caption = "Default";
@@ -935,15 +908,15 @@ namespace XtraRPT
 			designForm.DesignBarManager.Items.Add(othersBarButtonItem03);
 			designForm.DesignBarManager.Bars["Toolbar"].AddItem(othersBarButtonItem03);
 
-			((BarItem)othersBarButtonItem03).Enabled = true;
-			((BarItem)othersBarButtonItem03).ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefaut03_ItemClick);
+			othersBarButtonItem03.Enabled = true;
+			othersBarButtonItem03.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(XtraReportDefault03_ItemClick);
 			#endregion
-			((BarItem)othersBarButtonItem01).Visibility = BarItemVisibility.Always;
-			XtraReportDefaut01 = pXtraDefault01;
-			((BarItem)othersBarButtonItem02).Visibility = BarItemVisibility.Always;
-			XtraReportDefaut02 = pXtraDefault02;
-			((BarItem)othersBarButtonItem03).Visibility = BarItemVisibility.Always;
-			XtraReportDefaut03 = pXtraDefault03;
+			othersBarButtonItem01.Visibility = BarItemVisibility.Always;
+			XtraReportDefault01 = pXtraDefault01;
+			othersBarButtonItem02.Visibility = BarItemVisibility.Always;
+			XtraReportDefault02 = pXtraDefault02;
+			othersBarButtonItem03.Visibility = BarItemVisibility.Always;
+			XtraReportDefault03 = pXtraDefault03;
 
 			mdiController = designForm.DesignMdiController;
 
@@ -951,19 +924,11 @@ namespace XtraRPT
 					new DesignerLoadedEventHandler(mdiController_DesignPanelLoaded);
 
 
-			DevExpress.XtraReports.UI.XtraReport progRep = new DevExpress.XtraReports.UI.XtraReport();
-
-			progRep = XtraDesignV2.GetReports(pReports);
+			DevExpress.XtraReports.UI.XtraReport progRep = XtraDesignV2.GetReports(pReports);
 			if (progRep.IsNull()) progRep = new DevExpress.XtraReports.UI.XtraReport();
 
 			if (progRep != null)
 			{
-				String path = AppDomain.CurrentDomain.BaseDirectory + Reports + ".repx";
-
-
-
-
-
 				if (htPara != null && htPara.Count > 0)
 				{
 					foreach (DictionaryEntry i in htPara)
@@ -1060,7 +1025,7 @@ namespace XtraRPT
 					}
 				}
 			}
-			XRptDesign(pReports, pDienGiai, ClsExtensionMethods.toVString(pModule), pTaiKhoan, htPara.mergeHashTableForceKey(Xtra.HtPara), (DataSet)((XtraReport)pXtraDefault01).DataSource, htField, pXtraDefault01, pTextLoadDefault01);
+			XRptDesign(pReports, pDienGiai, ClsExtensionMethods.toVString(pModule), pTaiKhoan, htPara.mergeHashTableForceKey(Xtra.HtPara), (DataSet)pXtraDefault01.DataSource, htField, pXtraDefault01, pTextLoadDefault01);
 
 		}
 		public static void XRptDesignWithDefault(string pReports, string pDienGiai, object pModule, string pTaiKhoan, XtraReport pXtraDefault01, string pTextLoadDefault01, XtraReport pXtraDefault02, string pTextLoadDefault02)
@@ -1095,7 +1060,7 @@ namespace XtraRPT
 					}
 				}
 			}
-			XRptDesign(pReports, pDienGiai, ClsExtensionMethods.toVString(pModule), pTaiKhoan, htPara.mergeHashTableForceKey(Xtra.HtPara), (DataSet)((XtraReport)pXtraDefault01).DataSource, htField, pXtraDefault01, pTextLoadDefault01, pXtraDefault02, pTextLoadDefault02);
+			XRptDesign(pReports, pDienGiai, ClsExtensionMethods.toVString(pModule), pTaiKhoan, htPara.mergeHashTableForceKey(Xtra.HtPara), (DataSet)pXtraDefault01.DataSource, htField, pXtraDefault01, pTextLoadDefault01, pXtraDefault02, pTextLoadDefault02);
 
 		}
 	}
