@@ -67,7 +67,6 @@ namespace XtraRPT
 
         public static void SetDataSource(DataSet dsSource)
         {
-            ds = new DataSet();
             ds = dsSource;
         }
 
@@ -164,7 +163,7 @@ namespace XtraRPT
                         }
                             else
                             {
-                                xtrpt.Parameters[i].Value = (string)(htPara[(xtrpt.Parameters[i].Name ?? "" )] + "");
+                                xtrpt.Parameters[i].Value = htPara[(xtrpt.Parameters[i].Name ?? "" )] + "";
                     }
                         }
                     }
@@ -205,7 +204,7 @@ namespace XtraRPT
                         }
                         else
                         {
-                            xtrpt.Parameters[i].Value = (string)(htPara[(xtrpt.Parameters[i].Name ?? "" )] + "");
+                            xtrpt.Parameters[i].Value = htPara[(xtrpt.Parameters[i].Name ?? "" )] + "";
                         }
                     }
                 }
@@ -246,7 +245,7 @@ namespace XtraRPT
                             }
                             else
                             {
-                                rptIn.Parameters[i].Value = (string)(htPara[(rptIn.Parameters[i].Name ?? "" )] + "");
+                                rptIn.Parameters[i].Value = htPara[(rptIn.Parameters[i].Name ?? "" )] + "";
                             }
                         }
                     }
@@ -269,8 +268,7 @@ namespace XtraRPT
         {
             try
             {
-                XtraReport xtrpt = null;
-                xtrpt = CreateXtrRpt(pReports, pModule);
+                XtraReport xtrpt = CreateXtrRpt(pReports, pModule);
                 if (xtrpt != null)
                 {
                     ReportPrintTool pt = new ReportPrintTool(xtrpt);
@@ -293,8 +291,7 @@ namespace XtraRPT
         {
             try
             {
-                XtraReport xtrpt = null;
-                xtrpt = CreateXtrRpt(pReports, pModule, pMaVach);
+                XtraReport xtrpt = CreateXtrRpt(pReports, pModule, pMaVach);
                 if (xtrpt != null)
                 {
                     ReportPrintTool pt = new ReportPrintTool(xtrpt);
@@ -409,8 +406,8 @@ namespace XtraRPT
             {
                 XMsgBox.Warn("Chưa thiết kế trang in.", ctrlFrm);
             }
-            string fTriTle = "Trang in: " + ctrlFrm.Text;
-            Forms.FrmPrintPreview frm = new XtraRPT.Forms.FrmPrintPreview(xtrpt, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTriTle, htFieldList);
+            string fTitle = "Trang in: " + ctrlFrm.Text;
+            Forms.FrmPrintPreview frm = new XtraRPT.Forms.FrmPrintPreview(xtrpt, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTitle, htFieldList);
             frm.MdiParent = ctrlFrm.MdiParent;
             frm.Show();
         }
@@ -422,8 +419,8 @@ namespace XtraRPT
             {
                 XMsgBox.Warn("Chưa thiết kế trang in.", ctrlFrm);
             }
-            string fTriTle = "Trang in: " + ctrlFrm.Text;
-            Forms.FrmPrintPreview frm = new XtraRPT.Forms.FrmPrintPreview(xtrpt, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTriTle, htFieldList);
+            string fTitle = "Trang in: " + ctrlFrm.Text;
+            Forms.FrmPrintPreview frm = new XtraRPT.Forms.FrmPrintPreview(xtrpt, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTitle, htFieldList);
             frm.MdiParent = ctrlFrm.MdiParent;
             frm.Show();
         }
@@ -444,8 +441,8 @@ namespace XtraRPT
                 }
                 else
                 {
-                    string fTriTle = "Trang in: " + ctrlFrm.Text;
-                    Forms.FrmPrintPreview frm = new XtraRPT.Forms.FrmPrintPreview(objXtraReportDefault, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTriTle, htFieldList);
+                    string fTitle = "Trang in: " + ctrlFrm.Text;
+                    Forms.FrmPrintPreview frm = new XtraRPT.Forms.FrmPrintPreview(objXtraReportDefault, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTitle, htFieldList);
                     frm.WindowState = FormWindowState.Maximized;
                     frm.ShowDialog(ctrlFrm);
                     frm.Activate();
@@ -454,8 +451,8 @@ namespace XtraRPT
             }
             else
             {
-                string fTriTle = "Trang in: " + ctrlFrm.Text;
-                Forms.FrmPrintPreview frm = new XtraRPT.Forms.FrmPrintPreview(xtrpt, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTriTle, htFieldList);
+                string fTitle = "Trang in: " + ctrlFrm.Text;
+                Forms.FrmPrintPreview frm = new XtraRPT.Forms.FrmPrintPreview(xtrpt, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTitle, htFieldList);
                 frm.WindowState = FormWindowState.Maximized;
                 frm.ShowDialog(ctrlFrm);
                 frm.Activate();
@@ -675,8 +672,8 @@ namespace XtraRPT
             {
                 XMsgBox.Warn("Chưa thiết kế trang in.", ctrlFrm);
             }
-            string fTriTle = "Trang in: " + ctrlFrm.Text;
-            Forms.FrmPrintPreviewWithDefault frm = new XtraRPT.Forms.FrmPrintPreviewWithDefault(xtrpt, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTriTle, htFieldList, objXtraReportDefault);
+            string fTitle = "Trang in: " + ctrlFrm.Text;
+            Forms.FrmPrintPreviewWithDefault frm = new XtraRPT.Forms.FrmPrintPreviewWithDefault(xtrpt, pReports, pDienGiai, pModule, pTaiKhoan, htPara, ds, fTitle, htFieldList, objXtraReportDefault);
             frm.MdiParent = ctrlFrm.MdiParent;
             frm.Show();
         }
