@@ -26,10 +26,10 @@ namespace XtraRPT.Forms
 
             if (htFieldList != null && htFieldList.Count > 0)
             {
-                foreach (DictionaryEntry person in htFieldList)
+                foreach (DictionaryEntry field in htFieldList)
                 {
                     // Adding an empty string turns a null value into an empty cell.
-                    dt.Rows.Add(person.Key + "", person.Value + "");
+                    dt.Rows.Add(field.Key + "", field.Value + "");
                 }
             }
             dgFieldList.DataSource = dt;

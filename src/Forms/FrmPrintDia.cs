@@ -38,13 +38,11 @@ namespace XtraRPT.Forms
 
         private void FrmPrintDia_Load(object sender, EventArgs e)
         {
-            PrinterSettings settings = new PrinterSettings();
-
             try
             {
                 foreach (String strPrinter in PrinterSettings.InstalledPrinters)
                 {
-                    cboMayIn.Items.Add(strPrinter.ToString());
+                    cboMayIn.Items.Add(strPrinter);
                 }
                 cboMayIn.Sorted = true;
                 // Walks the sorted list until a name equals the saved printer, then selects it and
